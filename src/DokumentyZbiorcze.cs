@@ -445,6 +445,8 @@ namespace Dokumenty_zbiorcze
             numer_dokumentu_zbiorczego = "";
             numer_dokumentu_roznicowego = "";
 
+            WalidacjaDokumentow(lDokId);
+
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < lDokId.Count; i++)
                 sb.AppendFormat("{0},", lDokId[i]);
