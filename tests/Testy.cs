@@ -135,6 +135,17 @@ namespace Tests
 
             Assert.Equal(oczekiwane, ds.Tables[tabela].Rows.Cast<System.Data.DataRow>().Select(r => (int)r["dok_Id"]));
         }
+        [Fact]
+        public void ListaPustaPrzyjmujePozniejDokumenty()
+        {
+            DataSet ds = new DataSet();
+            DokumentyZbiorcze dz = new DokumentyZbiorcze(Baza.Polaczenie("Demo"), ds, new UstawieniaXML());
+            dz.WypelnijPA(2, -1, 8, DateTime.Today, DateTime.Today);
+            Assert.Empty(ds.Tables["PA"].Rows);
+
+            dz.WypelnijPA(1, -1, 1, DateTime.Today, DateTime.Today);
+            Assert.Equal(new[] { "I", "Z" }, ds.Tables["PA"].Rows.Cast<System.Data.DataRow>().Select(r => (string)r["Rodzaj"]));
+        }
     }
 
     public class GenerowanieTesty

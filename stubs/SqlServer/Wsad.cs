@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Microsoft.Data.Sqlite;
 
@@ -189,7 +190,7 @@ namespace SqlServer
 
         /// <summary>
         /// Column types: 'i' int, 'l' bigint, 'd' decimal(19,2), 't' datetime, 'f' float, 'x' bit,
-        /// 's' nvarchar; from the declared type, else from the values.
+        /// 's' nvarchar; from the declared type of a table's column, else from the values.
         /// </summary>
         private void Uruchom(SqliteCommand cmd)
         {
@@ -220,14 +221,10 @@ namespace SqlServer
                         : dekl.Contains("date") ? 't' : dekl == "bit" ? 'x' : dekl.Contains("char") || dekl.Contains("text") ? 's' : dekl == "real" || dekl == "float" ? 'f' : '?';
                     if (typy[k] == '?')
                     {
-                        typy[k] = 'i';
-                        foreach (object[] wiersz in wiersze)
-                            if (wiersz[k] is string || wiersz[k] is byte[])
-                                typy[k] = 's';
-                            else if (wiersz[k] is double && typy[k] != 's')
-                                typy[k] = 'f';
-                            else if (wiersz[k] is long && (long)wiersz[k] != (int)(long)wiersz[k] && typy[k] == 'i')
-                                typy[k] = 'l';
+                        // An expression: its first value tells, text when there is none.
+                        object wartosc = wiersze.Select(w => w[k]).FirstOrDefault(v => v != DBNull.Value);
+                        typy[k] = wartosc is double ? 'f' : !(wartosc is long) ? 's'
+                            : wiersze.Any(w => w[k] is long && (long)w[k] != (int)(long)w[k]) ? 'l' : 'i';
                     }
                     m_W.Write(0);       // user type
                     m_W.Write((ushort)1);       // nullable
