@@ -232,6 +232,7 @@ namespace InsERT
         public SubiektDokumentStatusEnum StatusDokumentu { set { m_Status = (int)value; } }
         public object Identyfikator { get { return m_Id == 0 ? (object)DBNull.Value : m_Id; } }
         public object NumerPelny { get { return m_NumerPelny; } }
+        // The document is its own list of lines.
         public SuPozycje Pozycje { get { return this; } }
 
         public int Liczba { get { return m_Pozycje.Count; } }
