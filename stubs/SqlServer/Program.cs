@@ -66,8 +66,6 @@ namespace SqlServer
     /// </summary>
     class Sesja
     {
-        private static readonly byte[] Kolacja = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
-
         private readonly TcpClient m_Klient;
         private readonly NetworkStream m_Strumien;
         private readonly string m_Folder;
@@ -206,28 +204,20 @@ namespace SqlServer
                 "CREATE TEMP VIEW IF NOT EXISTS INFORMATION_SCHEMA_TABLES AS SELECT name AS TABLE_NAME, 'BASE TABLE' AS TABLE_TYPE FROM main.sqlite_master WHERE type = 'table';";
             cmd.ExecuteNonQuery();
 
-            ZmianaSrodowiska(w, 1, Tekst(baza), Tekst("master"));
+            ZmianaSrodowiska(w, 1, Wsad.Tekst(baza), Wsad.Tekst("master"));
             w.Write((byte)0xE3);
             w.Write((ushort)8);
             w.Write(new byte[] { 7, 5 });
-            w.Write(Kolacja);
+            w.Write(Wsad.Kolacja);
             w.Write((byte)0);
-            ZmianaSrodowiska(w, 4, Tekst("4096"), Tekst("4096"));
-            byte[] nazwa = Tekst("SQL Server stand-in");
+            ZmianaSrodowiska(w, 4, Wsad.Tekst("4096"), Wsad.Tekst("4096"));
+            byte[] nazwa = Wsad.Tekst("SQL Server stand-in");
             w.Write((byte)0xAD);        // LOGINACK, TDS 7.4
             w.Write((ushort)(9 + nazwa.Length));
             w.Write(new byte[] { 1, 0x74, 0, 0, 4 });
             w.Write(nazwa);
             w.Write(new byte[] { 15, 0, 0, 0 });
             Wsad.Done(w, 0xFD, 0, 0);
-        }
-
-        private static byte[] Tekst(string s)
-        {
-            byte[] b = new byte[1 + s.Length * 2];
-            b[0] = (byte)s.Length;
-            Encoding.Unicode.GetBytes(s, 0, s.Length, b, 1);
-            return b;
         }
 
         private static void ZmianaSrodowiska(BinaryWriter w, byte typ, byte[] nowa, byte[] stara)

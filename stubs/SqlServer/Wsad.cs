@@ -13,6 +13,8 @@ namespace SqlServer
 {
     class Wsad
     {
+        public static readonly byte[] Kolacja = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+
         private readonly SqliteConnection m_Baza;
         private readonly BinaryWriter m_W;
         private readonly bool m_Procedura;
@@ -239,12 +241,10 @@ namespace SqlServer
                         default:
                             m_W.Write((byte)0xE7);
                             m_W.Write((ushort)8000);
-                            m_W.Write(new byte[] { 0x09, 0x04, 0xD0, 0x00, 0x34 });
+                            m_W.Write(Kolacja);
                             break;
                     }
-                    string nazwa = r.GetName(k);
-                    m_W.Write((byte)nazwa.Length);
-                    m_W.Write(Encoding.Unicode.GetBytes(nazwa));
+                    m_W.Write(Tekst(r.GetName(k)));
                 }
 
                 foreach (object[] wiersz in wiersze)
@@ -319,17 +319,27 @@ namespace SqlServer
             w.Write(liczba);
         }
 
+        /// <summary>
+        /// B_VARCHAR: the length in characters, then UTF-16.
+        /// </summary>
+        public static byte[] Tekst(string s)
+        {
+            byte[] b = new byte[1 + s.Length * 2];
+            b[0] = (byte)s.Length;
+            Encoding.Unicode.GetBytes(s, 0, s.Length, b, 1);
+            return b;
+        }
+
         public static void Blad(BinaryWriter w, int numer, string komunikat)
         {
-            byte[] serwer = Encoding.Unicode.GetBytes("SqlServer");
+            byte[] serwer = Tekst("SqlServer");
             w.Write((byte)0xAA);
-            w.Write((ushort)(4 + 1 + 1 + 2 + komunikat.Length * 2 + 1 + serwer.Length + 1 + 4));
+            w.Write((ushort)(4 + 1 + 1 + 2 + komunikat.Length * 2 + serwer.Length + 1 + 4));
             w.Write(numer);
             w.Write((byte)1);       // state
             w.Write((byte)16);      // class: an error that the client raises
             w.Write((ushort)komunikat.Length);
             w.Write(Encoding.Unicode.GetBytes(komunikat));
-            w.Write((byte)(serwer.Length / 2));
             w.Write(serwer);
             w.Write((byte)0);
             w.Write(1);
