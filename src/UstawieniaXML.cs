@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.IO;
 using System.Text;
 using System.Xml;
@@ -55,8 +56,8 @@ namespace Dokumenty_zbiorcze
 
             /// <summary>
             /// With Windows authentication the login and password are left out, e.g. server "srv",
-            /// database "db" gives "Data source=srv; Initial catalog=db; Integrated security =
-            /// true".
+            /// database "db" gives "Data Source=srv;Initial Catalog=db;Integrated Security=True".
+            /// Values holding ';' or '=' are quoted, so they reach the server as they were typed.
             /// </summary>
             public string ConnString
             {
@@ -64,9 +65,9 @@ namespace Dokumenty_zbiorcze
                 {
                     string conn = "";
                     if (autentykacja_windows)
-                        conn = "Data source=" + _serwer + "; Initial catalog=" + _baza + "; Integrated security = true";
+                        conn = new SqlConnectionStringBuilder { DataSource = _serwer, InitialCatalog = _baza, IntegratedSecurity = true }.ConnectionString;
                     else
-                        conn = "Data source=" + _serwer + "; Initial catalog=" + _baza + "; user id=" + _login + "; password=" + _haslo;
+                        conn = new SqlConnectionStringBuilder { DataSource = _serwer, InitialCatalog = _baza, UserID = _login, Password = _haslo }.ConnectionString;
                     return conn;
                 }
             }
@@ -114,9 +115,11 @@ namespace Dokumenty_zbiorcze
             }
             catch
             {
-                // Any read failure (missing file, missing node, non-numeric user) ends here and
-                // writes a new file with empty values.
-                utworzPlik();
+                // Any read failure (missing file, missing node, non-numeric user) ends here. Only a
+                // missing file is written anew with empty values; an existing one keeps its values
+                // until Zapisz.
+                if (!File.Exists(PlikKonfiguracja))
+                    utworzPlik();
             }
         }
         
@@ -190,11 +193,11 @@ namespace Dokumenty_zbiorcze
         }
 
         /// <summary>
-        /// Updates the nodes of the existing file in place, so the file must already contain every
-        /// node.
+        /// Writes every node from memory into a file made anew, so a damaged file is saved too.
         /// </summary>
         public void Zapisz()
         {
+            utworzPlik();
             XmlDocument plik = new XmlDocument();
             plik.XmlResolver = null;
             plik.Load(PlikKonfiguracja);
