@@ -447,11 +447,6 @@ namespace Dokumenty_zbiorcze
 
             WalidacjaDokumentow(lDokId);
 
-            StringBuilder sb = new StringBuilder();
-            for (int i = 0; i < lDokId.Count; i++)
-                sb.AppendFormat("{0},", lDokId[i]);
-            string sDokId = sb.ToString().TrimEnd(',');
-
             DataTable dt_dokumenty = WczytajDokumenty(lDokId);
             DataTable dt_pozycje = WczytajPozycje(lDokId);
 
@@ -515,7 +510,7 @@ namespace Dokumenty_zbiorcze
                 // written.
                 if (poziom_cen != 0 && poziom_cen != (int)dt_dokumenty.Rows[i]["dok_CenyPoziom"])
                 {
-                    WyborPoziomuCen wyborPoziomuCen = new WyborPoziomuCen(m_SubiektConnString); ;
+                    WyborPoziomuCen wyborPoziomuCen = new WyborPoziomuCen(m_SubiektConnString);
                     DialogResult result = wyborPoziomuCen.ShowDialog();
                     if (result == DialogResult.OK)
                     {
@@ -664,8 +659,7 @@ namespace Dokumenty_zbiorcze
                                 decimal ilosc = IloscZamowiona[towId];
                                 if (ilosc > 0)
                                 {
-                                    SuPozycja pozycja;
-                                    pozycja = (SuPozycja)dok.Pozycje.Dodaj(towId);
+                                    SuPozycja pozycja = (SuPozycja)dok.Pozycje.Dodaj(towId);
                                     pozycja.IloscJm = ilosc;
                                 }
                             }
@@ -698,8 +692,7 @@ namespace Dokumenty_zbiorcze
             {
                 // Dropping the reference makes the next call start a new Sfera session in
                 // UruchomSubiekta.
-                if (m_oSubiekt != null)
-                    m_oSubiekt = null;
+                m_oSubiekt = null;
             }
         }
 
@@ -839,9 +832,7 @@ namespace Dokumenty_zbiorcze
                     decimal cenaBrutto = (decimal)dt_pozycje.Rows[i]["ob_CenaBrutto"];
                     decimal rabat = (decimal)dt_pozycje.Rows[i]["ob_Rabat"];
 
-                    SuPozycja pozycja = null;
-
-                    pozycja = (SuPozycja)dok.Pozycje.Dodaj(towId);
+                    SuPozycja pozycja = (SuPozycja)dok.Pozycje.Dodaj(towId);
                     // Only one price is given per line, matching the chosen basis, so Sfera works
                     // out the other price from it. The source discount is applied as a percentage
                     // on top.
@@ -858,7 +849,7 @@ namespace Dokumenty_zbiorcze
                     komentarz += dt_dokumenty.Rows[i]["dok_nrpelny"] + ", ";
                 // The list of source numbers ends with ", ". Both trims remove it, for example "A,
                 // B, " becomes "A, B".
-                komentarz = komentarz.TrimEnd().TrimEnd(new char[] { ',' }); ;
+                komentarz = komentarz.TrimEnd().TrimEnd(new char[] { ',' });
 
                 // The notes of each source follow on their own lines. Empty notes still add a line
                 // break between sources.
@@ -961,10 +952,8 @@ namespace Dokumenty_zbiorcze
                 cmd_insert.Parameters.Add("@fz_DokId", SqlDbType.Int);
                 cmd_insert.Parameters.Add("@fz_DokIdZbiorcza", SqlDbType.Int).Value = dok_id;
 
-                SuDokumentyManager dok_mgr = null;
+                SuDokumentyManager dok_mgr = m_oSubiekt.SuDokumentyManager;
                 SuDokument dok = null;
-
-                dok_mgr = m_oSubiekt.SuDokumentyManager;
 
                 try
                 {
@@ -1046,7 +1035,6 @@ namespace Dokumenty_zbiorcze
             }
 
             GT subGT = null;
-            Subiekt subiekt = null;
 
             try
             {
@@ -1069,9 +1057,7 @@ namespace Dokumenty_zbiorcze
             if (m_xmlUstawienia.MsSqlServer.AutentykacjaWindows)
                 subGT.Autentykacja = AutentykacjaEnum.gtaAutentykacjaWindows;
 
-            subiekt = subGT.Uruchom(0, 0) as Subiekt; ;
-
-            return subiekt;
+            return subGT.Uruchom(0, 0) as Subiekt;
         }
 
         #endregion
@@ -1148,12 +1134,11 @@ namespace Dokumenty_zbiorcze
                 conn.Open();
 
                 SqlCommand cmd_name = new SqlCommand("SELECT adr_nazwa FROM adr__ewid WHERE adr_typAdresu = 8", conn);
-                object _name = cmd_name.ExecuteScalar();
+                object nazwa = cmd_name.ExecuteScalar();
                 // ExecuteScalar gives null when there is no company address row of type 8.
-                if (_name == null)
+                if (nazwa == null)
                     return "";
-                string name = (string)_name;
-                return name;
+                return (string)nazwa;
             }
         }
 
