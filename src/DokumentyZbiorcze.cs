@@ -591,16 +591,16 @@ namespace Dokumenty_zbiorcze
 
                     // A dictionary cannot be changed while its Keys are being enumerated, so the
                     // filtering reads from a copy and refills the original.
-                    Dictionary<int, decimal> IloscZamowiona2 = new Dictionary<int, decimal>(IloscZamowiona);
+                    Dictionary<int, decimal> IloscZamowionaKopia = new Dictionary<int, decimal>(IloscZamowiona);
                     IloscZamowiona.Clear();
 
-                    foreach (int id in IloscZamowiona2.Keys)
+                    foreach (int id in IloscZamowionaKopia.Keys)
                     {
                         // Only positive remainders are kept. Items delivered in full or
                         // over-delivered, where the result is zero or below, never reach the
                         // follow-up order.
-                        if (IloscZamowiona2[id] > 0)
-                            IloscZamowiona.Add(id, IloscZamowiona2[id]);
+                        if (IloscZamowionaKopia[id] > 0)
+                            IloscZamowiona.Add(id, IloscZamowionaKopia[id]);
                     }
                 }
                 finally
