@@ -184,7 +184,7 @@ namespace Dokumenty_zbiorcze
             MsSqlServer.Haslo = Szyfrowanie.Deszyfruj(nodeToRead.InnerText);
             nodeToRead = plik.SelectSingleNode("./Konfiguracja/Ms_SQL_Server/Autentykacja_windows");
             // Only "0" means false; any other text turns Windows authentication on.
-            MsSqlServer.AutentykacjaWindows = nodeToRead.InnerText == "0" ? false : true;
+            MsSqlServer.AutentykacjaWindows = nodeToRead.InnerText != "0";
 
             nodeToRead = plik.SelectSingleNode("./Konfiguracja/Sfera/Uzytkownik");
             Sfera.Uzytkownik = Convert.ToInt32(nodeToRead.InnerText);
