@@ -110,8 +110,8 @@ namespace InsERT
         public SuDokument DodajFZ() { return Nowy(1, 0, "FZ"); }
         public SuDokument DodajPZ() { return Nowy(10, 0, "PZ"); }
         public SuDokument DodajPZv() { return Nowy(10, 1, "PZv"); }
-        public SuDokument DodajZK() { return Nowy(16, 0, "ZK"); }
-        public SuDokument DodajZD() { return Nowy(15, 0, "ZD"); }
+        public SuDokument DodajZK() { return Nowy((int)SubiektDokumentEnum.gtaSubiektDokumentZK, 0, "ZK"); }
+        public SuDokument DodajZD() { return Nowy((int)SubiektDokumentEnum.gtaSubiektDokumentZD, 0, "ZD"); }
 
         public SuDokument WczytajDokument(int id)
         {
@@ -183,7 +183,7 @@ namespace InsERT
             m_Podtyp = podtyp;
             m_Symbol = symbol;
             // Orders start unrealised; other documents are closed once saved.
-            m_Status = typ == 15 || typ == 16 ? 6 : 2;
+            m_Status = typ == (int)SubiektDokumentEnum.gtaSubiektDokumentZD || typ == (int)SubiektDokumentEnum.gtaSubiektDokumentZK ? 6 : 2;
         }
 
         internal Dokument(string polaczenie, int id)
